@@ -333,7 +333,7 @@ namespace CSIVideoPlayer
             if (newLaneCnt != m_set.laneCnt)
                 m_needMeasure = true;
             m_set.laneCnt = newLaneCnt;
-            float tmp = 0;
+            float tmp = m_set.hsFreq;
             // The box shows Mbps and the setting holds bits per second: "800" becomes 8.0e8.
             ParseFloatTextBox(HSFreqTextBox, "HSFreq", 1.0e6f, ref tmp);
             // Comparing the scaled value means retyping the same rate does not trigger a
