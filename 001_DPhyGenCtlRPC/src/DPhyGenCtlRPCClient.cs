@@ -1125,6 +1125,8 @@ namespace DPhyGenCtlRPC
 			int retVal;
 			byte[] resp = null;
 			retVal = RPCCommand(cmdCode, null, ref resp);
+			if (retVal < 0) // if error, pass to caller with default code
+				return retVal;
 			byte[] respBA = new byte[0];
 			ParseResponse(resp, ref respBA, ref errMsg, ref statusMsg);
 			retVal = Marshal.ParseArgs<T1>(respBA, ref respVal);
