@@ -45,6 +45,7 @@ namespace DPhyGenCtlTests
             Assert.Equal(4, seq.Items.Count);
             Assert.Equal("Single Frame", seq.Text);
             Assert.False(Find<TextBox>(m_form, "HActiveTextBox2").Enabled);
+            Assert.False(Find<Button>(m_form, "MinHBlankButton2").Enabled);
             Assert.True(Find<TextBox>(m_form, "HActiveTextBox1").Enabled);
             Assert.Equal("800.0", Find<TextBox>(m_form, "HSFreqTextBox").Text);
         }
@@ -72,14 +73,17 @@ namespace DPhyGenCtlTests
 
             ComboBox seq = Find<ComboBox>(m_form, "SeqFormatCombo");
             TextBox hact2 = Find<TextBox>(m_form, "HActiveTextBox2");
+            Button min2 = Find<Button>(m_form, "MinHBlankButton2");
             for (int i = 1; i < 4; i++)
             {
                 seq.SelectedIndex = i;
                 Assert.True(hact2.Enabled);
+                Assert.True(min2.Enabled);
                 Assert.Equal(i, m_form.m_set.seqFormat);
             }
             seq.SelectedIndex = 0;
             Assert.False(hact2.Enabled);
+            Assert.False(min2.Enabled);
         }
 
         [Fact]

@@ -186,6 +186,7 @@ namespace CSIVideoPlayer
             HBlankTextBox2.Enabled = enable;
             VActiveTextBox2.Enabled = enable;
             VBlankTextBox2.Enabled = enable;
+            MinHBlankButton2.Enabled = enable;
         }
 
         public void CSIVideoPlayerForm_Load(object sender, EventArgs e)
