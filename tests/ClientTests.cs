@@ -84,16 +84,25 @@ namespace DPhyGenCtlTests
             Assert.Equal(0, m_client.RPCQueryIRetS(StandIn.RPC_QUERY_SLOT_FILE, 1, ref held, ref m_err, ref m_status));
             Assert.Equal(fn, held);
             Assert.Empty(MacroCodes());
+            byte[] packed = null;
+            Assert.Equal(0, m_client.RPCQuery<int, int, byte[]>(StandIn.RPC_QUERY_MACRO_CODES, 0, 0, ref packed, ref m_err, ref m_status));
+            int[] codes = null;
+            Assert.Equal(0, Marshal.ParseArgs<int[]>(packed, ref codes));
+            Assert.Empty(codes);
             File.Delete(fn);
         }
 
         [Fact]
         public void MIPICommandsCarryTheirVCInTheCode()
         {
-            Assert.Equal(0, m_client.MIPICmd(RPCDefs.FRAME_START, 0, false, RPCDefs.DT_HS, 1, 0, 0, 0, "", null, ref m_err, ref m_status));
+            // Names of 128 characters or more take a two-byte length.
+            string longName = new string('n', 200);
+            Assert.Equal(0, m_client.MIPICmd(RPCDefs.FRAME_START, 0, false, RPCDefs.DT_HS, 1, 0, 0, 0, longName, null, ref m_err, ref m_status));
             Assert.Equal(0, m_client.AddMIPICmd("line", RPCDefs.PIXEL_STREAM_RGB888, 0, false, RPCDefs.DT_HS, 3, 0, 48, 0, "", new byte[] { 1, 2 }, ref m_err, ref m_status));
-            Assert.Equal(new int[] { 0x540, 0x5E4 }, MacroCodes());
+            Assert.Equal(0, m_client.AddMIPICmd(longName, RPCDefs.FRAME_END, 0, false, RPCDefs.DT_HS, 0, 0, 0, 0, "", null, ref m_err, ref m_status));
+            Assert.Equal(new int[] { 0x540, 0x5E4, 0x501 }, MacroCodes());
             Assert.True(m_standIn.Logged("AddMIPICmd 'line' code 0x5E4 VC3"));
+            Assert.True(m_standIn.Logged("file '" + longName + "'"));
         }
 
         [Fact]
@@ -102,7 +111,7 @@ namespace DPhyGenCtlTests
             Assert.Equal(-108, m_client.ImpairedMIPICmd(RPCDefs.FRAME_END, 0, false, RPCDefs.DT_HS, 5, 0, 0, 0, 1, 2, 3, 4, "", null, ref m_err, ref m_status));
             Assert.Equal("VC out of range (5)", m_err);
             Assert.Empty(MacroCodes());
-            Assert.Equal(0, m_client.ImpairedMIPICmd(RPCDefs.FRAME_END, 0, false, RPCDefs.DT_HS, 2, 0, 0, 0, 1, 2, 3, 4, "", null, ref m_err, ref m_status));
+            Assert.Equal(0, m_client.ImpairedMIPICmd(RPCDefs.FRAME_END, 0, false, RPCDefs.DT_HS, 2, 0, 0, 0, 1, 2, 3, 4, new string('f', 130), null, ref m_err, ref m_status));
             Assert.Equal(new int[] { 0x581 }, MacroCodes());
         }
     }

@@ -878,6 +878,7 @@ namespace DPhyGenCtlRPC
 				retVal = m_server.RPCCmd(m_clientID, 100001);
 				if (retVal < 0)
 				{
+					Disconnect(false);
 					return retVal;
 				}
 				else
@@ -911,6 +912,10 @@ namespace DPhyGenCtlRPC
 				{
 					m_server.RPCCmd(m_clientID, 100002);
 				}
+			}
+			catch { }
+			try
+			{
 				if (m_tcpChannel != null)
 				{
 					m_tcpChannel.StopListening(null);
@@ -982,6 +987,19 @@ namespace DPhyGenCtlRPC
 			int result = Marshal.ParseArgs<T, string, string>(resp, ref respVal, ref errMsg, ref statusMsg);
 			if (result < 0) // if parsing error, attempt error-only parse
 				Marshal.ParseArgs<string, string>(resp, ref errMsg, ref statusMsg);
+		}
+
+		/// <summary>
+		/// Bytes that BinaryWriter.Write(string) takes for s: its length, seven bits a byte, then
+		/// its ASCII bytes.
+		/// </summary>
+		private static int StringSize(string s)
+		{
+			int n = System.Text.Encoding.ASCII.GetByteCount(s);
+			int size = n + 1;
+			for (n >>= 7; n != 0; n >>= 7)
+				size++;
+			return size;
 		}
 
 		public int RPCCmd(int cmdCode, ref string errMsg, ref string statusMsg)
@@ -1153,7 +1171,7 @@ namespace DPhyGenCtlRPC
 			return retVal;
 		}
 
-        public int RPCQuery<T1, T2, T3>(int cmdCode, T1 arg1, T2 arg2, T3 respVal, ref string errMsg, ref string statusMsg)
+        public int RPCQuery<T1, T2, T3>(int cmdCode, T1 arg1, T2 arg2, ref T3 respVal, ref string errMsg, ref string statusMsg)
 		{
 			int retVal;
 			byte[] args, resp = null;
@@ -1174,7 +1192,7 @@ namespace DPhyGenCtlRPC
 			{
 				cmdCode |= ((VC & 3) << 6);
 			}
-			int len = sizeof(int) * 7 + 1 + System.Text.Encoding.ASCII.GetByteCount(fn);
+			int len = sizeof(int) * 7 + StringSize(fn);
 			if (data != null)
 				len += data.Length;
 			try
@@ -1213,7 +1231,7 @@ namespace DPhyGenCtlRPC
 			{
 				cmdCode |= ((VC & 3) << 6);
 			}
-			int len = sizeof(int) * 7 + 1 + System.Text.Encoding.ASCII.GetByteCount(fn) + (1 + System.Text.Encoding.ASCII.GetByteCount(cmdName));
+			int len = sizeof(int) * 7 + StringSize(fn) + StringSize(cmdName);
 			if (data != null)
 				len += data.Length;
 			try
@@ -1258,7 +1276,7 @@ namespace DPhyGenCtlRPC
 				}
 				cmdCode |= ((VC & 3) << 6);
 			}
-			int len = sizeof(int) * 11 + 1 + System.Text.Encoding.ASCII.GetByteCount(fn);
+			int len = sizeof(int) * 11 + StringSize(fn);
 			if (data != null)
 				len += data.Length;
 			try

@@ -53,7 +53,7 @@ namespace DPhyGenCtlRPC
 
         int RPCQuery<T1>(int cmdCode, ref T1 respVal, ref string errMsg, ref string statusMsg);
         int RPCQuery<T1, T2>(int cmdCode, T1 arg1, ref T2 respVal, ref string errMsg, ref string statusMsg);          
-        int RPCQuery<T1, T2, T3>(int cmdCode, T1 arg1, T2 arg2, T3 respVal, ref string errMsg, ref string statusMsg);   
+        int RPCQuery<T1, T2, T3>(int cmdCode, T1 arg1, T2 arg2, ref T3 respVal, ref string errMsg, ref string statusMsg);   
 
         /// <summary>
         /// The three int arguments after VC, the file name fn and data are passed with every MIPI
