@@ -132,6 +132,10 @@ namespace DPhyGenCtlTests
             m_form.SetControlData();
             m_form.SendFrameButton_Click(null, null);
             Assert.Equal("Can't connect to DPhyGenCtl at port " + m_form.m_set.port, Status());
+            // A measurement that fails stops the derivation and is taken again the next time.
+            m_form.m_needMeasure = true;
+            Assert.Equal(RPCBaseErr.NO_SERVER_CONNECTION, m_form.DeriveSettings());
+            Assert.True(m_form.m_needMeasure);
         }
 
         [Fact]

@@ -548,8 +548,9 @@ namespace CSIVideoPlayer
         /// </summary>
         public bool LoadCfg(string fileName) {
             Status("");
+            Stream s = null;
             try {
-                Stream s = new FileStream(fileName, FileMode.Open, FileAccess.Read);
+                s = new FileStream(fileName, FileMode.Open, FileAccess.Read);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf =
                     new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 // The binder must be set before the first Deserialize call to cover both objects
@@ -562,6 +563,8 @@ namespace CSIVideoPlayer
                 s.Close();
                 return true;
             } catch {
+                if (s != null)
+                    s.Close();
                 return false;
             }
         }
@@ -571,8 +574,9 @@ namespace CSIVideoPlayer
         public bool SaveCfg(string fileName)
         {
             Status("");
+            Stream s = null;
             try {
-                Stream s = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.Write);
+                s = new FileStream(fileName, FileMode.OpenOrCreate, FileAccess.Write);
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter bf =
                     new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
                 // The version is written before the settings because LoadCfg reads in that order.
@@ -581,6 +585,8 @@ namespace CSIVideoPlayer
                 s.Close();
                 return true;
             } catch {
+                if (s != null)
+                    s.Close();
                 return false;
             }
         }
@@ -833,11 +839,20 @@ namespace CSIVideoPlayer
             // GetControlData sees either change.
             if (m_needMeasure)
             {
-                m_set.shortPktUIPerLane = MeasureShortPktUIPerLane();
-                m_set.clkOnUIPerLane = MeasureClkOnUIPerLane();
+                int rc = MeasureShortPktUIPerLane();
+                if (rc < 0)
+                    return rc;
+                m_set.shortPktUIPerLane = rc;
+                rc = MeasureClkOnUIPerLane();
+                if (rc < 0)
+                    return rc;
+                m_set.clkOnUIPerLane = rc;
                 // The clock-off cost is never measured alone. It is the on+off macro minus the
                 // on-only macro: if on+off measures 90 UI and on measures 40, off is 50.
-                m_set.clkOffUIPerLane = MeasureClkOnOffUIPerLane() - m_set.clkOnUIPerLane;
+                rc = MeasureClkOnOffUIPerLane();
+                if (rc < 0)
+                    return rc;
+                m_set.clkOffUIPerLane = rc - m_set.clkOnUIPerLane;
                 m_needMeasure = false;
             }
             Status("Parameter derivation complete.");
@@ -1337,8 +1352,10 @@ namespace CSIVideoPlayer
                 if (rc < 0)
                     return PE(rc, eMsg);
             }
-            /// Empty previous macro, skip if error.
+            /// Empty previous macro, stop if error.
             rc = m_client.RPCCmd(RPC_CLEAR_MACRO, ref eMsg, ref nextCmdId);
+            if (rc < 0)
+                return PE(rc, eMsg);
             // InitDPhyGenCtl leaves the clock off, so the macro starts by turning it on.
             rc = MIPICmd(MCP_CLOCK_ON);
             if (rc < 0)
