@@ -863,7 +863,7 @@ namespace DPhyGenCtlRPC
 
 			try
 			{
-				System.Collections.Generic.Dictionary<string, string> tcpProperties = new Dictionary<string, string>();
+				Dictionary<string, string> tcpProperties = new Dictionary<string, string>();
 				tcpProperties.Add("name", "DPhyGenCtlTCPChan" + m_chanID++);
 
 
@@ -891,7 +891,6 @@ namespace DPhyGenCtlRPC
 			}
 			catch (System.Exception e)
 			{
-				e.ToString();
 				Console.WriteLine(e.ToString());
 				Disconnect(false);
 				retVal = -1;
@@ -1203,7 +1202,7 @@ namespace DPhyGenCtlRPC
 
 				writer.Write(cmdCode);
 				writer.Write(DCSCmdCode);
-				writer.Write((BTA) ? (int)1 : (int)0);
+				writer.Write(BTA ? 1 : 0);
 				writer.Write(DTMode);
 				writer.Write(arg1);
 				writer.Write(arg2);
@@ -1212,7 +1211,7 @@ namespace DPhyGenCtlRPC
 				if (data != null) { writer.Write(data); }
 				writer.Close();
 				stream.Close();
-				retVal = RPCCommand((int)(1), args, ref resp);
+				retVal = RPCCommand(1, args, ref resp);
 				ParseResponse(resp, ref errMsg, ref statusMsg);
 				return retVal;
 			}
@@ -1243,7 +1242,7 @@ namespace DPhyGenCtlRPC
 				writer.Write(cmdName);
 				writer.Write(cmdCode);
 				writer.Write(DCSCmdCode);
-				writer.Write((BTA) ? (int)1 : (int)0);
+				writer.Write(BTA ? 1 : 0);
 				writer.Write(DTMode);
 				writer.Write(arg1);
 				writer.Write(arg2);
@@ -1252,7 +1251,7 @@ namespace DPhyGenCtlRPC
 				if (data != null) { writer.Write(data); }
 				writer.Close();
 				stream.Close();
-				retVal = RPCCommand((int)(2), args, ref resp);
+				retVal = RPCCommand(2, args, ref resp);
 				ParseResponse(resp, ref errMsg, ref statusMsg);
 				return retVal;
 			}
@@ -1287,7 +1286,7 @@ namespace DPhyGenCtlRPC
 				
 				writer.Write(cmdCode);
 				writer.Write(DCSCmdCode);
-				writer.Write((BTA) ? (int)1 : (int)0);
+				writer.Write(BTA ? 1 : 0);
 				writer.Write(DTMode);
 				writer.Write(arg1);
 				writer.Write(arg2);
@@ -1301,7 +1300,7 @@ namespace DPhyGenCtlRPC
 				
 				writer.Close();
 				stream.Close();
-				retVal = RPCCommand((int)(4), args, ref resp);
+				retVal = RPCCommand(4, args, ref resp);
 				ParseResponse(resp, ref errMsg, ref statusMsg);
 				return retVal;
 			}
