@@ -41,16 +41,16 @@ namespace CSIVideoPlayer
         private const int CTL_CLOCK_GATING = 8;
 
         /// MIPI macro instructions.
-        private const int MCP_CLOCK_ON = 269;
-        private const int MCP_CLOCK_OFF = 270;
-        private const int MCP_SYNC = 277;
-        private const int MCP_ESCAPE = 287;
-        private const int MCP_FRAME_START = 1280;
-        private const int MCP_FRAME_END = 1281;
-        private const int MCP_LINE_START = 1282;
-        private const int MCP_LINE_END = 1283;
-        private const int MCP_TEST_LINE = 1296;
-        private const int INST_RET_NOOP = 0;
+        private const int MCP_CLOCK_ON = DPhyGenCtlRPC.RPCDefs.CLOCK_ON;
+        private const int MCP_CLOCK_OFF = DPhyGenCtlRPC.RPCDefs.CLOCK_OFF;
+        private const int MCP_SYNC = DPhyGenCtlRPC.RPCDefs.MARK_ZERO_POS;
+        private const int MCP_LP_DELAY_TO_POS_UI = DPhyGenCtlRPC.RPCDefs.LP_DELAY_TO_POS_UI;
+        private const int MCP_FRAME_START = DPhyGenCtlRPC.RPCDefs.FRAME_START;
+        private const int MCP_FRAME_END = DPhyGenCtlRPC.RPCDefs.FRAME_END;
+        private const int MCP_LINE_START = DPhyGenCtlRPC.RPCDefs.LINE_START;
+        private const int MCP_LINE_END = DPhyGenCtlRPC.RPCDefs.LINE_END;
+        private const int MCP_TEST_LINE = DPhyGenCtlRPC.RPCDefs.CSI_NULL_PKT;
+        private const int DCS_NOP = DPhyGenCtlRPC.RPCDefs.NOP;
 
         public CSIVideoPlayerForm()
         {
@@ -892,9 +892,9 @@ namespace CSIVideoPlayer
         {
             string nextCmdId = "";
             string eMsg = "";
-            // Every macro instruction goes out with the no-op return code and the same fixed
-            // flags. Only the command, VC, three arguments and file tag differ.
-            int rc = m_client.MIPICmd(rpcCmd, INST_RET_NOOP, false, 2, VC,
+            // Every macro instruction goes out with the DCS no-op, no BTA and HS mode. Only the
+            // command, VC, three arguments and file tag differ.
+            int rc = m_client.MIPICmd(rpcCmd, DCS_NOP, false, DPhyGenCtlRPC.RPCDefs.DT_HS, VC,
                 arg1, arg2, arg3, fn, null, ref eMsg, ref nextCmdId);
             if (rc < 0)
                 return PE(rc, eMsg);
@@ -978,7 +978,7 @@ namespace CSIVideoPlayer
             int dlyCnt = 8 * blankBytesPerLane;
             if(m_set.clockOffDuringBlanking)
                 dlyCnt -= m_set.clkOnUIPerLane;
-            rc = MIPICmd(MCP_ESCAPE, 0, dlyCnt, 0x3FF, 0, "");
+            rc = MIPICmd(MCP_LP_DELAY_TO_POS_UI, 0, dlyCnt, 0x3FF, 0, "");
             if (rc < 0)
                 return rc;
             if (m_set.clockOffDuringBlanking) {
@@ -1018,7 +1018,7 @@ namespace CSIVideoPlayer
             else if(!m_set.separateFSFE)
             {
                 /// If we didn't append a FS separately, inject the short packet header here.
-                rc = MIPICmd(MCP_ESCAPE, 0,
+                rc = MIPICmd(MCP_LP_DELAY_TO_POS_UI, 0,
                     m_set.shortPktUIPerLane, 0x3FF, 0, "");
                 if (rc < 0)
                     return rc;
@@ -1078,7 +1078,7 @@ namespace CSIVideoPlayer
                 int dlyCnt = 8 * m_set.bytesPerLinePerLane[frameInx];
                 if (m_set.clockOffDuringBlanking)
                     dlyCnt -= m_set.clkOnUIPerLane;
-                rc = MIPICmd(MCP_ESCAPE, 0, dlyCnt, 0x3FF, 0, "");
+                rc = MIPICmd(MCP_LP_DELAY_TO_POS_UI, 0, dlyCnt, 0x3FF, 0, "");
                 if (rc < 0)
                     return rc;
             }
@@ -1212,8 +1212,8 @@ namespace CSIVideoPlayer
                 else
                 {
                     /// figure out which is further from completion.
-                    double p0 = (double)j0 / (double)vact0;
-                    double p1 = (double)j1 / (double)vact1;
+                    double p0 = (double)j0 / vact0;
+                    double p1 = (double)j1 / vact1;
                     // A tie goes to frame 0. With vact0 = 2 and vact1 = 4 the line order is
                     // 0,1,1,0,1,1, spreading the shorter frame evenly through the taller one.
                     frameInx = (p0 <= p1) ? 0 : 1;

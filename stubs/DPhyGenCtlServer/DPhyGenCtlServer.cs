@@ -54,7 +54,7 @@ namespace DPhyGenCtlRPC
         private const int MCP_CLOCK_ON = 269;
         private const int MCP_CLOCK_OFF = 270;
         private const int MCP_SYNC = 277;
-        private const int MCP_ESCAPE = 287;
+        private const int MCP_LP_DELAY_TO_POS_UI = 287;
 
         /// Timeline, in UI per lane.
         private const int HS_ENTRY_UI = 24;
@@ -285,8 +285,8 @@ namespace DPhyGenCtlRPC
         }
 
         /// <summary>
-        /// The macro's length in UI per lane on a simple timeline: SYNC marks the position,
-        /// ESCAPE waits until the mark plus arg1, a packet takes its bytes spread over the lanes
+        /// The macro's length in UI per lane on a simple timeline: SYNC marks the position, the
+        /// LP delay waits until the mark plus arg1, a packet takes its bytes spread over the lanes
         /// plus HS entry and exit, and turning the clock on or off takes a fixed time.
         /// </summary>
         private int Measure()
@@ -296,7 +296,7 @@ namespace DPhyGenCtlRPC
             {
                 if (item.code == MCP_SYNC)
                     mark = pos;
-                else if (item.code == MCP_ESCAPE)
+                else if (item.code == MCP_LP_DELAY_TO_POS_UI)
                     pos = Math.Max(pos, mark + item.arg1);
                 else if (item.code == MCP_CLOCK_ON)
                     pos += CLOCK_ON_UI;
